@@ -7,6 +7,14 @@ using Microsoft.Win32;
 
 namespace WpfWinRTSPlayer
 {
+    public class CameraItem
+    {
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public string Mac { get; set; }
+        public string Uri { get; set; }
+    }
+
     /// <summary>
     /// Logica di interazione per PageCamerasList.xaml
     /// </summary>
