@@ -186,14 +186,18 @@ namespace WpfWinRTSPlayer
             return current;
         }
 
+        // the watcher raises this on a worker thread: the data and the pages change on the UI thread
         private void OnDataFileChanged(object sender, FileSystemEventArgs e)
         {
-            m_fileData = ReadJson(m_strDataPath, m_fileData);
-            m_mainWnd.UpdateLanguage();
+            System.Windows.Application.Current.Dispatcher.Invoke(() =>
+            {
+                m_fileData = ReadJson(m_strDataPath, m_fileData);
+                m_mainWnd.UpdateLanguage();
 
-            Bundle bundle = new Bundle();
-            bundle.SetString(Messages.REASON, Messages.REASON_NEW_CONFIG);
-            m_pageExtendedMode.Reload(bundle);
+                Bundle bundle = new Bundle();
+                bundle.SetString(Messages.REASON, Messages.REASON_NEW_CONFIG);
+                m_pageExtendedMode.Reload(bundle);
+            });
         }
     }
 }
