@@ -4,7 +4,7 @@ using Microsoft.Win32;
 namespace WpfWinRTSPlayer
 {
     /// <summary>
-    /// WndWaitConnections.xaml の相互作用ロジック
+    /// Logica di interazione per WndWaitConnections.xaml
     /// </summary>
     public partial class WndWaitConnections : Window
     {
